@@ -34,9 +34,9 @@ public class WriteTime : MonoBehaviour {
         Time.text = "Time: " + time;
        
         if (Timer.Game == false && Timer.AttackTimer < Timer.AttackTimerReq && Timer.HasLost == false) {
-            // && binds tighter than ||, so the sentinel alone is enough to record a time, even a
-            // time of 0.
-            if (time < PlayerPrefs.GetFloat("HighScore") && time > 0|| lowestTime == 1) {
+            // && binds tighter than ||, so the sentinel lets the first win in, and a time of 0 (a
+            // false start) is never recorded.
+            if (time < PlayerPrefs.GetFloat("HighScore") && time > 0|| lowestTime == 1 && time > 0) {
                 lowestTime = time;
                 Save.SavePosition();
                 NewHighScoreText.text = "NEW HIGH SCORE";

@@ -187,7 +187,13 @@ public class DuelTests {
 
     [Fact]
     public void OnlyAFasterWinRecordsTheBestTime () {
+        // A false start in the first round records nothing.
         Tap ("Play");
+        Tap ();
+        Frames (1);
+        Assert.Equal (1, PlayerPrefs.GetFloat ("HighScore"));
+        Assert.Equal ("", Get<Text> ("NewHighScore").text);
+        Tap ("PlayAgain");
         Signal ();
         Frames (28);
         Tap ();

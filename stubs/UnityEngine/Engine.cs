@@ -33,7 +33,6 @@ namespace UnityEngine {
         public static void Load (string name) {
             objects = new List<GameObject> ();
             overlaps.Clear ();
-            destroyed.Clear ();
             scene = name;
             builders[name] ();
             foreach (var o in objects.ToList ()) {

@@ -9,7 +9,7 @@ public class CloudMove : MonoBehaviour {
 
     private void Awake ()
     {
-        speed = Random.Range (1, 2);
+        speed = Random.Range (1f, 2f);
     }
 
     // Update is called once per frame

@@ -178,7 +178,7 @@ public class Timer : MonoBehaviour {
                     PlayerWins =true;
 
                
-                        if (PlayerWins = true &&
+                        if (PlayerWins == true &&
                             PlayerLoses == false)
                         {
                             Player.transform.Translate(new Vector3(7, 0, 0));

@@ -217,12 +217,12 @@ public class DuelTests {
         var cloud = Find ("Cloud1").transform;
         var x = cloud.position.x;
         Frames (1);
-        Assert.Equal (x - 1f / 60, cloud.position.x, 4);
+        Assert.Equal (x - CloudMove.speed / 60, cloud.position.x, 4);
         for (int i = 0; i < 600 && cloud.position.x <= x; i++) {
             x = cloud.position.x;
             Frames (1);
         }
-        Assert.Equal (x + 22.5f - 1f / 60, cloud.position.x, 3);
+        Assert.Equal (x + 22.5f - CloudMove.speed / 60, cloud.position.x, 3);
     }
 
     [Fact]

@@ -263,6 +263,13 @@ namespace UnityEngine {
         public static int Range (int min, int max) {
             return random.Next (min, max);
         }
+
+        /// <summary>
+        /// A float from min to max.
+        /// </summary>
+        public static float Range (float min, float max) {
+            return min + (float) random.NextDouble () * (max - min);
+        }
     }
 
     public static class Time {

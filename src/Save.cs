@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Save : MonoBehaviour {
 
-    public static void SavePosition()
+    public static void SaveHighScore()
     {
         // Stores the current in-memory best time, not the time of the last round.
         PlayerPrefs.SetFloat("HighScore", WriteTime.lowestTime);
@@ -10,7 +10,7 @@ public class Save : MonoBehaviour {
         
     }
 
-    public static void LoadPosition()
+    public static void LoadHighScore()
     {
         PlayerPrefs.GetFloat("HighScore");
         

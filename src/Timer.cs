@@ -66,7 +66,7 @@ public class Timer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Save.LoadPosition();
+        Save.LoadHighScore();
         if (Game) {
 
             // Kept false every frame during a round so the result-screen buttons can reposition

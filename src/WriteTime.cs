@@ -21,7 +21,7 @@ public class WriteTime : MonoBehaviour {
 
         }
         else {
-            Save.SavePosition();
+            Save.SaveHighScore();
         }
         lowestTime = PlayerPrefs.GetFloat("HighScore");
     }
@@ -38,7 +38,7 @@ public class WriteTime : MonoBehaviour {
             // false start) is never recorded.
             if (time < PlayerPrefs.GetFloat("HighScore") && time > 0|| lowestTime == 1 && time > 0) {
                 lowestTime = time;
-                Save.SavePosition();
+                Save.SaveHighScore();
                 NewHighScoreText.text = "NEW HIGH SCORE";
             }
 
